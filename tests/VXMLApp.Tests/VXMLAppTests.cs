@@ -65,6 +65,21 @@ namespace VXMLApp.Tests
             Assert.NotNull(definition.GetDMConfig("DM1002"));
             Assert.NotNull(definition.GetPlayPrompt("PP1001"));
             Assert.Null(definition.GetDMConfig("DM9999"));
+
+            string baseDir = (string)Settings.Default["ivr_configs_base_dir"];
+            Directory.CreateDirectory(HostFixture.OutputDir + "Empty/ComponentConfigs");
+            Settings.Default["ivr_configs_base_dir"] = HostFixture.OutputDir + "Empty/";
+            try
+            {
+                IVRComponentDefinition empty = (IVRComponentDefinition)Activator.CreateInstance(typeof(IVRComponentDefinition), true);
+                Assert.Null(empty.GetStatesConfig());
+                Assert.Null(empty.GetDMConfig("DM1001"));
+                Assert.Null(empty.GetPlayPrompt("PP1001"));
+            }
+            finally
+            {
+                Settings.Default["ivr_configs_base_dir"] = baseDir;
+            }
         }
 
         [Fact]

@@ -41,6 +41,10 @@ namespace VXMLApp.Data.Services
             String path = VXMLApp.Date.Properties.Settings.Default.ivr_configs_base_dir + "ComponentConfigs\\";
 
             DirectoryInfo componentDirInfo = new DirectoryInfo(path);
+            if (ComponentConfigDict == null)
+            {
+                ComponentConfigDict = new Dictionary<string, Object>();
+            }
             // Subfolders are searched too, so two files with the same name in different folders
             // collide on the dictionary key.
             foreach (FileInfo fi in componentDirInfo.GetFiles("*.xml",SearchOption.AllDirectories))
@@ -67,12 +71,6 @@ namespace VXMLApp.Data.Services
                         appComponentConfig = VXMLCoreLibrary.Data.Utils.Serializer.Deserialize<AudioGroupConfig>(componentConfigXML.ToString());
                         
                         break;
-                }
-                // Created inside the loop, so with no XML files the dictionary stays null and the
-                // Get methods throw on ContainsKey.
-                if (ComponentConfigDict == null)
-                {
-                    ComponentConfigDict = new Dictionary<string, Object>();
                 }
                   
                 if (appComponentConfig != null) { 
