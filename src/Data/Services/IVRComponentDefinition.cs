@@ -41,10 +41,7 @@ namespace VXMLApp.Data.Services
             String path = VXMLApp.Date.Properties.Settings.Default.ivr_configs_base_dir + "ComponentConfigs\\";
 
             DirectoryInfo componentDirInfo = new DirectoryInfo(path);
-            if (ComponentConfigDict == null)
-            {
-                ComponentConfigDict = new Dictionary<string, Object>();
-            }
+            ComponentConfigDict = new Dictionary<string, Object>();
             // Subfolders are searched too, so two files with the same name in different folders
             // collide on the dictionary key.
             foreach (FileInfo fi in componentDirInfo.GetFiles("*.xml",SearchOption.AllDirectories))
