@@ -46,8 +46,6 @@ namespace VXMLApp.Data.Services
             // collide on the dictionary key.
             foreach (FileInfo fi in componentDirInfo.GetFiles("*.xml",SearchOption.AllDirectories))
             {
-                String fileName = fi.Name; //File name with extension
-
                 XElement componentConfigXML = XElement.Load(fi.FullName);
                 Object appComponentConfig=null;
                 // Root elements other than ivrstates, dmconfig or ppconfig leave
