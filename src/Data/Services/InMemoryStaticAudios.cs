@@ -44,17 +44,13 @@ namespace VXMLApp.Data.Services
             string url = VXMLApp.Date.Properties.Settings.Default.ivr_resource_base_url + "TTS/" + fileName;
             using (WebClient webClient = new WebClient())
             {
-                Stream myStreamResource = webClient.OpenRead(url);
-                using (Stream stream = myStreamResource)
+                using (Stream stream = webClient.OpenRead(url))
                 {
-                    using (StreamReader sr = new StreamReader(myStreamResource))
+                    using (StreamReader sr = new StreamReader(stream))
                     {
-                        int iLines = 0;
-
                         string myLine;
                         while ((myLine = sr.ReadLine()) != null)
                         {
-                            iLines++;
                             // Lines with zero, one or more than two non-empty parts after
                             // splitting on ":" are skipped, so text containing a colon is dropped.
                             string[] tokens = myLine.Split(new[] { ":" }, System.StringSplitOptions.RemoveEmptyEntries);
